@@ -44,10 +44,6 @@ public partial class Host {
 		return component;
 	}
 
-	GUIText Text (string name, Component panel) {
-		return Add<GUIText> (name, panel);
-	}
-
 	static AudioSource[] Sounds (params string[] names) {
 		AudioSource[] sounds = new AudioSource[names.Length];
 		for (int i = 0; i < names.Length; i++) {
@@ -67,7 +63,7 @@ public partial class Host {
 	/// <summary>
 	/// A menu panel that returns to the menu and plays the click sound.
 	/// </summary>
-	T Panel<T> (string name, GameObject menu, BackgroundController music) where T : Component, new () {
+	static T Panel<T> (string name, GameObject menu, BackgroundController music) where T : Component, new () {
 		T panel = Add<T> (name, true);
 		dynamic fields = panel;
 		fields.obj_menu = menu;
@@ -82,22 +78,22 @@ public partial class Host {
 		menu.tag = "MenuController";
 
 		SceneIntroduceController introduce = Panel<SceneIntroduceController> ("Introduce", menu, music);
-		introduce.text_Introduce = Text ("text_Introduce", introduce);
+		introduce.text_Introduce = Add<GUIText> ("text_Introduce", introduce);
 		introduce.ballIcon = Add<SpriteRenderer> ("ballIcon", introduce).gameObject;
 		introduce.Balls = Sprites ("ball", GameDatas.maxBallId + 1);
-		introduce.text_difficult = Text ("text_difficult", introduce);
+		introduce.text_difficult = Add<GUIText> ("text_difficult", introduce);
 		SceneHighScoreController highscore = Panel<SceneHighScoreController> ("Highscore", menu, music);
-		highscore.text_Difficult = Text ("text_Difficult", highscore);
-		highscore.text_Time1 = Text ("text_Time1", highscore);
-		highscore.text_Time2 = Text ("text_Time2", highscore);
-		highscore.text_Time3 = Text ("text_Time3", highscore);
-		highscore.text_Time4 = Text ("text_Time4", highscore);
-		highscore.text_Time5 = Text ("text_Time5", highscore);
+		highscore.text_Difficult = Add<GUIText> ("text_Difficult", highscore);
+		highscore.text_Time1 = Add<GUIText> ("text_Time1", highscore);
+		highscore.text_Time2 = Add<GUIText> ("text_Time2", highscore);
+		highscore.text_Time3 = Add<GUIText> ("text_Time3", highscore);
+		highscore.text_Time4 = Add<GUIText> ("text_Time4", highscore);
+		highscore.text_Time5 = Add<GUIText> ("text_Time5", highscore);
 
 		SceneOptionController option = Add<SceneOptionController> ("Option", false);
 		option.ballIcon = Add<SpriteRenderer> ("ballIcon", option).gameObject;
 		option.Balls = Sprites ("ball", GameDatas.maxBallId + 1);
-		option.text_ballPlay = Text ("text_ballPlay", option);
+		option.text_ballPlay = Add<GUIText> ("text_ballPlay", option);
 		option.buttonSound = Add<Image> ("buttonSound", option).gameObject;
 		option.soundSprite = Sprites ("sound", 2);
 
@@ -118,9 +114,9 @@ public partial class Host {
 		GameObject map = new GameObject ("Map");
 		map.tag = "MapController";
 		SceneWinController win = Add<SceneWinController> ("Win", true);
-		win.text_map = Text ("text_map", win);
-		win.text_difficult = Text ("text_difficult", win);
-		win.text_playTime = Text ("text_playTime", win);
+		win.text_map = Add<GUIText> ("text_map", win);
+		win.text_difficult = Add<GUIText> ("text_difficult", win);
+		win.text_playTime = Add<GUIText> ("text_playTime", win);
 		win.best = Add<SpriteRenderer> ("best", win).gameObject;
 		win.bestSprite = new Sprite { name = "best" };
 
@@ -129,8 +125,8 @@ public partial class Host {
 
 		MapController mapController = map.AddComponent<MapController> ();
 		mapController.mapId = mapId;
-		mapController.text_playTime = Text ("text_playTime", mapController);
-		mapController.text_lookTime = Text ("text_lookTime", mapController);
+		mapController.text_playTime = Add<GUIText> ("text_playTime", mapController);
+		mapController.text_lookTime = Add<GUIText> ("text_lookTime", mapController);
 		mapController.sounds = Sounds ("music1", "music2", "music3", "click", "count", "win");
 		AudioSource[] ballSounds = Sounds ("move", "finish");
 		mapController.PFB_Ball = new GameObject[GameDatas.maxBallId];
