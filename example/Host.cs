@@ -179,11 +179,11 @@ public partial class Host {
 				Call (component, "FixedUpdate");
 			}
 		}
+		GameObject finish = GameObject.FindGameObjectWithTag ("Finish");
 		foreach (Component component in GameObject.loaded.ToArray ()) {
 			Rigidbody body = component as Rigidbody;
 			if (body != null && body.gameObject.activeSelf) {
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
-				GameObject finish = GameObject.FindGameObjectWithTag ("Finish");
 				if (finish != null && Math.Abs (finish.transform.position.x - body.transform.position.x) <= 1.5f
 				    && Math.Abs (finish.transform.position.z - body.transform.position.z) <= 1.5f) {
 					foreach (Component script in GameObject.loaded.ToArray ()) {
