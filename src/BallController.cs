@@ -3,7 +3,7 @@ using UnityEngine;
 public class BallController : MonoBehaviour {
 
 	MapController mapController;
-	float GetAxisH, GetAxisV;
+	float axisH, axisV;
 	bool isFinish;
 	public AudioSource[] sounds;
 	AudioSource soundFinish, soundMove;
@@ -31,11 +31,11 @@ public class BallController : MonoBehaviour {
 			// clamped to 0..1.
 			soundMove.volume = Mathf.Clamp01(rigidbody.velocity.magnitude / speed);
 			// control by tilt
-			GetAxisV = Input.acceleration.y * 2f;
-			GetAxisH = Input.acceleration.x;
-			if (GetAxisV >= 1f) {GetAxisV = 1f;}
-			if (GetAxisV <= -1f) {GetAxisV = -1f;}
-			Vector3 force = new Vector3 (GetAxisH, 0, GetAxisV);
+			axisV = Input.acceleration.y * 2f;
+			axisH = Input.acceleration.x;
+			if (axisV >= 1f) {axisV = 1f;}
+			if (axisV <= -1f) {axisV = -1f;}
+			Vector3 force = new Vector3 (axisH, 0, axisV);
 			rigidbody.AddForce (force * speed * Time.deltaTime);
 		}
 		if (mapController.isPause) {
