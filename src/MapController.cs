@@ -126,8 +126,8 @@ public class MapController : MonoBehaviour {
 			if (ballId == 0) {
 				// Random.Range with ints excludes the upper bound, so this picks index
 				// 1..maxBallId-1.
-				int radomBall = Random.Range(1, GameDatas.maxBallId);
-				Instantiate (PFB_Ball [radomBall], startPos [i].transform.position, Quaternion.Euler (Vector3.zero));
+				int randomBall = Random.Range(1, GameDatas.maxBallId);
+				Instantiate (PFB_Ball [randomBall], startPos [i].transform.position, Quaternion.Euler (Vector3.zero));
 			} else {
 				// A ballId of 1 or more maps to prefab index ballId-1, because ballId 0 is the
 				// random choice.
