@@ -1,4 +1,3 @@
-#region file
 namespace GooglePlayGames {
     #region usings
 
@@ -14,4 +13,3 @@ namespace GooglePlayGames {
                                           double progress,
                                           Action<bool> callback);
 }
-#endregion

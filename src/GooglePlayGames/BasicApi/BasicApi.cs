@@ -1,4 +1,3 @@
-#region file
 namespace GooglePlayGames.BasicApi {
     #region usings
 
@@ -18,8 +17,7 @@ namespace GooglePlayGames.BasicApi {
                                                     bool
                                                         shouldAutoAccept);
 }
-#endregion
-#region file
+
 namespace GooglePlayGames.BasicApi.Multiplayer {
     #region usings
 
@@ -32,8 +30,7 @@ namespace GooglePlayGames.BasicApi.Multiplayer {
     public delegate void MatchDelegate(TurnBasedMatch match,
                                        bool shouldAutoLaunch);
 }
-#endregion
-#region file
+
 namespace GooglePlayGames.BasicApi.SavedGame {
     #region usings
 
@@ -110,8 +107,7 @@ namespace GooglePlayGames.BasicApi.SavedGame {
         BadInputError = -4,
     }
 }
-#endregion
-#region file
+
 namespace GooglePlayGames.Native {
     #region usings
 
@@ -130,4 +126,3 @@ namespace GooglePlayGames.Native {
                                     OnStateLoadedListener listener);
     }
 }
-#endregion
